@@ -1,0 +1,10 @@
+using sydaVio.StateMachine;
+
+namespace sydaVio.Command.Liniar.States
+{
+    public interface ICommandState : IBaseState
+    {
+        void OnFrameUpdate();
+        void ExecuteNextCommand();
+    }
+}

@@ -1,0 +1,9 @@
+namespace sydaVio.Command.Selective
+{
+    public enum SelectiveCommandExecutionType
+    {
+        SingleRun,
+        MultipleRun,
+        MultipleRunTillCommandEndThenRemoveCommand,
+    }
+}

@@ -1,0 +1,4 @@
+namespace sydaVio.Observer
+{
+    public delegate void ChangedEventHandler( object sender, ERespond e );
+}

@@ -1,0 +1,9 @@
+namespace sydaVio.Utils.ResourceHelper
+{
+    public enum ResourceType
+    {
+        Prefab,
+        Xml,
+        Texture2D
+    }
+}

@@ -1,0 +1,19 @@
+using sydaVio.Observer;
+
+namespace sydaVio.Utils.Singletons
+{
+    public abstract class SingletonEObject< T > : EObject where T : new()
+    {
+        private static readonly T _instance;
+
+        static SingletonEObject()
+        {
+            _instance = default(T) != null ? default(T) : new T();
+        }
+
+        public static T Instance
+        {
+            get { return _instance; }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace sydaVio.Utils.Singletons
+{
+    public abstract class SingletonObject< T > where T : new()
+    {
+        private static readonly T _instance;
+
+        static SingletonObject()
+        {
+            _instance = default(T) != null ? default(T) : new T();
+        }
+
+        public static T Instance
+        {
+            get { return _instance; }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace sydaVio.Command
+{
+    public abstract class ABaseCommand
+    {
+        public abstract bool Execute();
+    }
+}
