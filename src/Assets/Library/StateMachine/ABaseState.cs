@@ -70,6 +70,20 @@ namespace sydaVio.StateMachine
             StateOwner.CurrentState.Enable( data );
         }
 
+        protected void GotoState< T >()
+        {
+            foreach( var state in AvailableStates )
+            {
+                if( IsAvailableType< T >( state ) )
+                {
+                    GotoState( state );
+                    return;
+                }
+            }
+
+            LogException( "GotoState" );
+        }
+
         protected void LogException( string methodName )
         {
             Debug.LogException( new Exception( GetMessage( methodName ) ) );

@@ -101,7 +101,7 @@ namespace sydaVio.Command.Selective
                 if (command.ConditionToExecute())
                 {
                     bool commandResult = command.Command.Execute();
-                    if (command.ExecutionType == SelectiveCommandExecutionType.Once ||
+                    if (command.ExecutionType == SelectiveCommandExecutionType.SingleRun ||
                         (command.ExecutionType ==
                          SelectiveCommandExecutionType.MultipleRunTillCommandEndThenRemoveCommand &&
                          commandResult))

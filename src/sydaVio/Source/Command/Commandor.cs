@@ -2,6 +2,11 @@ namespace sydaVio.Command
 {
     public class Commandor : Utils.Singletons.SingletonMonoBehaviour<Commandor>
     {
+        private void Awake()
+        {
+            InitName();
+        }
+
         private void InitName()
         {
             name = FG.ElementAt(1596254435);
