@@ -1,5 +1,4 @@
 // Stands in for the Unity engine's own part: PlayFrame sends Update, then finishes the frame's Destroy calls.
-
 namespace UnityEngine
 {
     public static class Engine
@@ -9,11 +8,9 @@ namespace UnityEngine
             // Destroy calls made since the last frame ran after its Update loop: they are finished before this one's.
             FinishDestroy();
 
+            // Components added during the frame get their first Update in the next one.
             foreach (var component in Object.LiveComponents.ToArray())
-            {
-                if (Object.LiveComponents.Contains(component))
-                    GameObject.Send(component, "Update");
-            }
+                GameObject.Send(component, "Update");
 
             FinishDestroy();
         }
