@@ -45,6 +45,17 @@ namespace sydaVio.Tests
             Assert.True(dispatcher.HasEventListener(Kind.Scored));
             dispatcher.RemoveEventListener(Kind.Scored, throwing);
             Assert.False(dispatcher.HasEventListener(Kind.Scored));
+
+            // A listener may remove itself while the event is dispatched; the rest still hear it.
+            EventCallback onceGlobal = null, onceTyped = null;
+            onceGlobal = e => dispatcher.RemoveGlobalListener(onceGlobal);
+            onceTyped = e => dispatcher.RemoveEventListener(Kind.Missed, onceTyped);
+            dispatcher.AddGlobalListener(onceGlobal);
+            dispatcher.AddEventListener(Kind.Missed, onceTyped);
+            dispatcher.AddEventListener(Kind.Missed, typed);
+            heard.Clear();
+            dispatcher.DispatchEvent(new BaseEvent(Kind.Missed, this));
+            Assert.Equal(new[] { "global Missed", "typed Missed" }, heard);
         }
 
         [Fact]

@@ -54,7 +54,7 @@ namespace sydaVio.EventSystem
         /// <param name="e">Event</param>
         public virtual void DispatchEvent(BaseEvent e)
         {
-            foreach (var listener in _gEventListeners)
+            foreach (var listener in _gEventListeners.ToArray())
                 try
                 {
                     listener(e);
@@ -67,7 +67,7 @@ namespace sydaVio.EventSystem
             if (!_eventListeners.ContainsKey(e.Type)) return;
 
             List<EventCallback> listeners = _eventListeners[e.Type];
-            foreach (var listener in listeners)
+            foreach (var listener in listeners.ToArray())
                 try
                 {
                     listener(e);
