@@ -16,7 +16,7 @@ namespace sydaVio.Command.Liniar
         {          
             CommandsList = new List<ABaseCommand>();
 
-            _gameObject = new GameObject { name = FG.ElementAt(1596254218) + nameGameObject };
+            _gameObject = new GameObject { name = StringTable.ElementAt(1596254218) + nameGameObject };
             _gameObject.transform.parent = Commandor.Instance.transform;
 
             T helper = _gameObject.AddComponent<T>();

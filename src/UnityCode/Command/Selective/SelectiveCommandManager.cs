@@ -18,7 +18,7 @@ namespace sydaVio.Command.Selective
             _commands = new List<SelectiveCommand>();
             _indexesToRemove = new List<int>();
 
-            _gameObject = new UnityEngine.GameObject {name = FG.ElementAt(1596254218) + nameGameObject};
+            _gameObject = new UnityEngine.GameObject {name = StringTable.ElementAt(1596254218) + nameGameObject};
             _gameObject.transform.parent = Commandor.Instance.transform;
 
             T helper = _gameObject.AddComponent<T>();

@@ -9,7 +9,7 @@ namespace sydaVio.Command
 
         private void InitName()
         {
-            name = FG.ElementAt(1596254435);
+            name = StringTable.ElementAt(1596254435);
         }
 
         public void PauseAll(bool pause = true)

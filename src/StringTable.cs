@@ -4,7 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
-internal static partial class FG
+internal static partial class StringTable
 {
     static int Xorshift;
     static byte[] cachekey;
@@ -13,11 +13,11 @@ internal static partial class FG
     static Map32bitHelper reader;
     static int position;
     static short header;
-    static FGo Fz;
+    static CallerOrigin callerOrigin;
     static byte[] metaData;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    static FG()
+    static StringTable()
     {
         dictionary = new Dictionary(9);
 
@@ -34,22 +34,22 @@ internal static partial class FG
         var declaringType = method == null ? null : method.DeclaringType;
         if(declaringType == typeof(RuntimeMethodHandle))
         {
-            Fz = FGo.Error | Fz;
+            callerOrigin = CallerOrigin.Error | callerOrigin;
             hash ^= 807;
         }
         else if(declaringType == null)
         {
             hash ^= 37046;
-            Fz |= FGo.Unknown;
+            callerOrigin |= CallerOrigin.Unknown;
         }
-        else if(declaringType.Assembly != typeof(FG).Assembly)
+        else if(declaringType.Assembly != typeof(StringTable).Assembly)
         {
-            Fz = FGo.OtherAssembly | Fz;
+            callerOrigin = CallerOrigin.OtherAssembly | callerOrigin;
             hash ^= 724202217;
         }
         else
         {
-            Fz = FGo.ThisAssembly | Fz;
+            callerOrigin = CallerOrigin.ThisAssembly | callerOrigin;
             hash ^= 24036;
         }
         count += hash;

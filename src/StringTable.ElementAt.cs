@@ -1,12 +1,12 @@
 using System;
 using System.Text;
 
-internal static partial class FG
+internal static partial class StringTable
 {
     const string TableResource = "sydaVio.f.table";
 
     [Flags]
-    enum FGo
+    enum CallerOrigin
     {
         Error = 1,
         Unknown = 2,
@@ -19,7 +19,7 @@ internal static partial class FG
     {
         if(reader == null)
         {
-            reader = new Map32bitHelper(typeof(FG).Assembly.GetManifestResourceStream(TableResource));
+            reader = new Map32bitHelper(typeof(StringTable).Assembly.GetManifestResourceStream(TableResource));
             header = reader.ReadInt16();
 
             for(position = 0; position < header; position++)
