@@ -70,11 +70,11 @@ namespace sydaVio.StateMachine
             StateOwner.CurrentState.Enable( data );
         }
 
-        protected void GotoState< T >()
+        protected void GotoState< TState >()
         {
             foreach( var state in AvailableStates )
             {
-                if( IsAvailableType< T >( state ) )
+                if( IsAvailableType< TState >( state ) )
                 {
                     GotoState( state );
                     return;
@@ -96,14 +96,14 @@ namespace sydaVio.StateMachine
 
         #region Class_StaticMethods
 
-        private static bool IsAvailableType< T >( U state )
+        private static bool IsAvailableType< TState >( U state )
         {
-            return state.GetType() == typeof( T );
+            return state.GetType() == typeof( TState );
         }
 
-        private static bool IsAvailableInstance< T >( U state )
+        private static bool IsAvailableInstance< TState >( U state )
         {
-            return state.GetType() == typeof( T );
+            return state.GetType() == typeof( TState );
         }
 
         #endregion
