@@ -26,12 +26,12 @@ namespace sydaVio.Command.Liniar
             helper.Release = Release;
 
 
-            NoCommandState<T> t = new NoCommandState<T>(this, selfDestruct);
-            ExecuteCommandState<T> f = new ExecuteCommandState<T>(this);
-            t.AvailableStates = new ACommandState<T>[] { f };
-            f.AvailableStates = new ACommandState<T>[] { t };
+            NoCommandState<T> noCommandState = new NoCommandState<T>(this, selfDestruct);
+            ExecuteCommandState<T> executeCommandState = new ExecuteCommandState<T>(this);
+            noCommandState.AvailableStates = new ACommandState<T>[] { executeCommandState };
+            executeCommandState.AvailableStates = new ACommandState<T>[] { noCommandState };
 
-            CurrentState = t;
+            CurrentState = noCommandState;
             CurrentState.Enable();
         }
 

@@ -37,7 +37,7 @@ namespace sydaVio.Command.Selective
                 _commands.Add(selectiveCommand);
                 if (selectiveCommand.CommandAction != null)
                 {
-                    SelectiveCommand selectiveCommand1 = new SelectiveCommand
+                    SelectiveCommand actionCommand = new SelectiveCommand
                     {
                         ConditionToExecute = selectiveCommand.ConditionToExecute,
                         Command = new Command.Actions.SimpleCommand(selectiveCommand.CommandAction),
@@ -47,14 +47,14 @@ namespace sydaVio.Command.Selective
                             : selectiveCommand.ExecutionType
                     };
 
-                    _commands.Add(selectiveCommand1);
+                    _commands.Add(actionCommand);
                 }
             }
             else
             {
                 if (selectiveCommand.CommandAction != null)
                 {
-                    SelectiveCommand selectiveCommand1 = new SelectiveCommand
+                    SelectiveCommand actionCommand = new SelectiveCommand
                     {
                         ConditionToExecute = selectiveCommand.ConditionToExecute,
                         Command = new Command.Actions.SimpleCommand(selectiveCommand.CommandAction),
@@ -64,7 +64,7 @@ namespace sydaVio.Command.Selective
                             : selectiveCommand.ExecutionType
                     };
 
-                    _commands.Add(selectiveCommand1);
+                    _commands.Add(actionCommand);
                 }
             }
         }

@@ -20,25 +20,25 @@ namespace sydaVio.Observer
             add
             {
                 ChangedEventHandler prev;
-                ChangedEventHandler ctorted = _changedEvent;
+                ChangedEventHandler current = _changedEvent;
                 do
                 {
-                    prev = ctorted;                    
+                    prev = current;                    
             ChangedEventHandler processed = (ChangedEventHandler)Delegate.Combine(prev, value);
-                    ctorted = Interlocked.CompareExchange(ref _changedEvent, processed, prev);
-                } while (ctorted != prev);
+                    current = Interlocked.CompareExchange(ref _changedEvent, processed, prev);
+                } while (current != prev);
             }
 
             remove
             {
                 ChangedEventHandler prev;
-                ChangedEventHandler ctorted=_changedEvent;
+                ChangedEventHandler current=_changedEvent;
                 do
                 {
-                    prev =  ctorted;
+                    prev =  current;
             ChangedEventHandler processed=(ChangedEventHandler)Delegate.Remove(prev, value);
-                    ctorted = Interlocked.CompareExchange(ref _changedEvent, processed, prev);
-                } while (ctorted != prev);
+                    current = Interlocked.CompareExchange(ref _changedEvent, processed, prev);
+                } while (current != prev);
             }
         }
 
