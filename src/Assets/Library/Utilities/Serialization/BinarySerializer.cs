@@ -53,11 +53,9 @@ namespace sydaVio.Utils.Serializations
         public static DeserializeResult Deserialize( TextAsset textAsset )
         {
             Stream memoryStream = new MemoryStream( textAsset.bytes );
-            var reader = new BinaryReader( memoryStream );
 
-            object item = null;
             BinaryFormatter deserializer = new BinaryFormatter{ Binder = new VersionDeserializationBinder() };
-            item = deserializer.Deserialize( reader.BaseStream );
+            object item = deserializer.Deserialize( memoryStream );
 
             return new DeserializeResult{ Data = item, Type = DeserializeResultType.Success };
         }

@@ -8,7 +8,7 @@ namespace sydaVio.Utils.Singletons
 
         static SingletonEObject()
         {
-            _instance = default(T) != null ? default(T) : new T();
+            _instance = new T();
         }
 
         public static T Instance

@@ -6,7 +6,7 @@ namespace sydaVio.Utils.Singletons
 
         static SingletonObject()
         {
-            _instance = default(T) != null ? default(T) : new T();
+            _instance = new T();
         }
 
         public static T Instance
